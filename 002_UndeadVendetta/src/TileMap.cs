@@ -197,8 +197,7 @@ namespace UndeadVendetta
         /// <returns></returns>
         public static int GetSquareByPixelXForEnemy(int pixelX)
         {
-            // No scaling happens here, so the result is the pixel value itself.
-            return pixelX;
+            return pixelX / 32;
         }
 
         /// <summary>
@@ -209,7 +208,7 @@ namespace UndeadVendetta
         /// <returns></returns>
         public static int GetSquareByPixelYForEnemy(int pixelY)
         {
-            return pixelY;
+            return pixelY / 32;
         }
 
         /// <summary>
@@ -230,7 +229,6 @@ namespace UndeadVendetta
         /// <returns></returns>
         public static Vector2 GetSquareAtPixelForEnemy(Vector2 pixelLocation)
         {
-            // Through the two helpers above, this only truncates the vector components.
             return new Vector2(GetSquareByPixelXForEnemy((int)pixelLocation.X), GetSquareByPixelYForEnemy((int)pixelLocation.Y));
         }
 
@@ -244,7 +242,7 @@ namespace UndeadVendetta
         {
             //Start from the pixel in the top left, then you add half a square width to get to the center
                 //Width and height are both 16, thus they are both 8
-            return new Vector2(SquareX + (TileWidth / 2), SquareY + (TileHeight / 2));
+            return new Vector2(SquareX * TileWidth + (TileWidth / 2), SquareY * TileHeight + (TileHeight / 2));
         }
 
         /// <summary>
@@ -256,7 +254,7 @@ namespace UndeadVendetta
         public static Vector2 GetSquareCenterForEnemy(int SquareX, int SquareY)
         {
             //Start from the pixel in the top left, then you add half a square width to get to the center
-            return new Vector2(SquareX + 16, SquareY + 16);
+            return new Vector2(SquareX * 32 + 16, SquareY * 32 + 16);
         }
 
         /// <summary>
