@@ -12,7 +12,7 @@ namespace UndeadVendetta
     {
         public const int Size = 32;
 
-        protected static Random rand = new Random();
+        static Random rand = new Random();
 
         public Texture2D texture;
         public Vector2 position;
