@@ -39,7 +39,7 @@ namespace UndeadVendetta
         /// <summary>
         /// Whether a 32x32 box at this world pixel stays on the map and covers no solid tile
         /// </summary>
-        public static bool canStandAt(Vector2 location)
+        static bool canStandAt(Vector2 location)
         {
             if (location.X < 0 || location.Y < 0 ||
                 location.X + Size > TileMap.MapWidth * TileMap.TileWidth ||

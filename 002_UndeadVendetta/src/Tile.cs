@@ -9,20 +9,16 @@ namespace UndeadVendetta
     /// </summary>
     public class Tile
     {
-        public Texture2D texture;
         public Rectangle rectangle;        //The tile's source square in the texture
         public bool isSpecialTile;
         public bool isSolid;
-        public string name;
 
         public Tile(Texture2D texture, int tileNumber, bool isSpecialTile, bool isSolid, string name)
         {
-            this.texture = texture;
             // Tile N is the square at x = N * TileWidth in the single row of the texture
             rectangle = new Rectangle(tileNumber * TileMap.TileWidth, 0, TileMap.TileWidth, TileMap.TileHeight);
             this.isSpecialTile = isSpecialTile;
             this.isSolid = isSolid;
-            this.name = name;
         }
     }
 }
