@@ -91,20 +91,20 @@ namespace UndeadVendetta
 
                 introduction.draw(spriteBatch);
             }
-            if (TileMap.currentMap == TileMap.Maps.Town && !tavernIntro.sceneEnded)
+            else if (TileMap.currentMap == TileMap.Maps.Town && !tavernIntro.sceneEnded)
             {
                 tavernIntro.draw(spriteBatch);
             }
             // If the player has obtained a lemonade, plays the event of the beach
-            if (Inventory.ContainsLemon && !beachScene.sceneEnded)
+            else if (Inventory.ContainsLemon && !beachScene.sceneEnded)
             {
                 beachScene.draw(spriteBatch);
             }
-            if (TileMap.currentMap == TileMap.Maps.Dungeon && EnemyManager.allEnemiesClear() && !blacksmithIntro.sceneEnded)
+            else if (TileMap.currentMap == TileMap.Maps.Dungeon && EnemyManager.allEnemiesClear() && !blacksmithIntro.sceneEnded)
             {
                 blacksmithIntro.draw(spriteBatch);
             }
-            if (TileMap.currentMap == TileMap.Maps.Town && blacksmithIntro.sceneEnded && !epilogue.sceneEnded)
+            else if (TileMap.currentMap == TileMap.Maps.Town && blacksmithIntro.sceneEnded && !epilogue.sceneEnded)
             {
                 epilogue.draw(spriteBatch);
             }

@@ -451,8 +451,8 @@ namespace UndeadVendetta
         /// <param name="graphics"></param>
         public static void reDraw(GraphicsDevice graphics)
         {
-            // A new SpriteBatch is created on every call and never disposed here.
-            SpriteBatch spriteBatch = new SpriteBatch(graphics);
+            // A new SpriteBatch is created on every call and disposed when the call ends.
+            using SpriteBatch spriteBatch = new SpriteBatch(graphics);
             for (int x = GetSquareByPixelX((int)Camera.Position.X); x <= GetSquareByPixelX((int)Camera.Position.X + Camera.ViewPortWidth); x++)
             {
 
