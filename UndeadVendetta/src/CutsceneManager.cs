@@ -86,7 +86,7 @@ namespace UndeadVendetta
                 // or lower.
                 if (introduction.currentSentenceIndex <= 10)
                 {
-                    spriteBatch.Draw(background, new Rectangle(0, 0, 800, 600), Color.White);
+                    spriteBatch.Draw(background, new Rectangle(0, 0, Camera.ViewPortWidth, Camera.ViewPortHeight), Color.White);
                 }
 
                 introduction.draw(spriteBatch);

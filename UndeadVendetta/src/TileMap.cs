@@ -197,7 +197,7 @@ namespace UndeadVendetta
         /// <returns></returns>
         public static int GetSquareByPixelXForEnemy(int pixelX)
         {
-            return pixelX / 32;
+            return pixelX / Entity.Size;
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace UndeadVendetta
         /// <returns></returns>
         public static int GetSquareByPixelYForEnemy(int pixelY)
         {
-            return pixelY / 32;
+            return pixelY / Entity.Size;
         }
 
         /// <summary>
@@ -254,7 +254,7 @@ namespace UndeadVendetta
         public static Vector2 GetSquareCenterForEnemy(int SquareX, int SquareY)
         {
             //Start from the pixel in the top left, then you add half a square width to get to the center
-            return new Vector2(SquareX * 32 + 16, SquareY * 32 + 16);
+            return new Vector2(SquareX * Entity.Size + (Entity.Size / 2), SquareY * Entity.Size + (Entity.Size / 2));
         }
 
         /// <summary>
@@ -561,10 +561,9 @@ namespace UndeadVendetta
         /// </summary>
         public static void ClearMap()
         {
-            // The loop limits are the literal 50, which match MapWidth and MapHeight.
-            for (int x = 0; x < 50; x++)
+            for (int x = 0; x < MapWidth; x++)
             {
-                for (int y = 0; y < 50; y++)
+                for (int y = 0; y < MapHeight; y++)
                 {
                     // Every square is reset to tile 0, which is not special, so the generators
                     // that test isSpecialTile overwrite each square.
@@ -667,10 +666,10 @@ namespace UndeadVendetta
                                         continue;
                                     }
 
-                                    // Ranges 3-6 are the fence corner tiles, and the extra margins
-                                    // keep the 2x2 tree inside the fence.
-                                    if ((currentTreeCount < treeCount) && (!CheckTileRange(x, y, 3 , 6) && x != 1 && y != 1 && x != MapWidth - 3 && y != MapHeight - 3) && rand.Next(0, 300) <= treeDensity &&
-                                        (!CheckTileRange(x - 1, y, 3, 6)))
+                                    // BOTTOM_LEFT through TOP_RIGHT are the fence corner tiles, and
+                                    // the extra margins keep the 2x2 tree inside the fence.
+                                    if ((currentTreeCount < treeCount) && (!CheckTileRange(x, y, BOTTOM_LEFT, TOP_RIGHT) && x != 1 && y != 1 && x != MapWidth - 3 && y != MapHeight - 3) && rand.Next(0, 300) <= treeDensity &&
+                                        (!CheckTileRange(x - 1, y, BOTTOM_LEFT, TOP_RIGHT)))
                                     {
                                         mapSquares[x, y] = TREE_STUMP_TOP_LEFT;
                                         // The bottom-left stump is written one row ahead, which
@@ -724,13 +723,12 @@ namespace UndeadVendetta
                     // cleared grid.
                     if (!tiles[GetTileAtSquare(x, y)].isSpecialTile)
                     {
-                        // 49 is MapWidth-1 and MapHeight-1, written as a literal.
-                        if (x == 0 || x == 49)
+                        if (x == 0 || x == MapWidth - 1)
                         {
                             mapSquares[x, y] = FENCE_SIDE;
 
                         }
-                        else if (y == 0 || y == 49)
+                        else if (y == 0 || y == MapHeight - 1)
                         {
                             mapSquares[x, y] = FENCE;
                         }
